@@ -15,6 +15,7 @@ namespace question
         {
             // The settings file is read relative to the current directory, and each path object
             // rereads it.
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             StreamReader sr2 = new StreamReader(@"path.txt", Encoding.GetEncoding("GB2312"));
             string strTemp = sr2.ReadLine();
             // Fields: base folder, audio extension, picture extension, binary extension,
