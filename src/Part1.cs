@@ -82,7 +82,7 @@ namespace question
         /// </summary>
         public Part1()
         {
-            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1000;
+            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1001;
             string a;
             Random ro = new Random();
             // Four picture questions first, each from its own random paper, filling slots 0-3.
@@ -90,8 +90,8 @@ namespace question
             {
 
                 int k = ro.Next(1001, i);
-                // Next upper bound is excluded, so l is 1 to 3; question 04 is never chosen here.
-                int l = ro.Next(1, 4);
+                // Next upper bound is excluded, so l is 1 to 4.
+                int l = ro.Next(1, 5);
                 a = Convert.ToString(k) + "010" + Convert.ToString(l);
                 int b = int.Parse(a);
                 LoadQuestion(b);
@@ -100,9 +100,8 @@ namespace question
             {
 
                 int k = ro.Next(1001, i);
-                // l is 5 to 9, so c is 105-109 and the id ends 0105-0109; question 10 is never
-                // picked.
-                int l = ro.Next(5, 10);
+                // l is 5 to 10, so c is 105-110 and the id ends 0105-0110.
+                int l = ro.Next(5, 11);
                 int c = 100 + l;
                 // The "0" plus c builds the section and question digits, e.g. 1004 with 107 gives
                 // 10040107.
@@ -130,14 +129,14 @@ namespace question
 
         public Part1(string path)
         {
-            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1000;
+            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1001;
             string a;
             Random ro = new Random();
             for (int j = 1; j < 5; j++)
             {
 
                 int k = ro.Next(1001, i);
-                int l = ro.Next(1, 4);
+                int l = ro.Next(1, 5);
                 a = Convert.ToString(k) + "010" + Convert.ToString(l);
                 int b = int.Parse(a);
                 LoadQuestion(b);
@@ -146,7 +145,7 @@ namespace question
             {
 
                 int k = ro.Next(1001, i);
-                int l = ro.Next(5, 10);
+                int l = ro.Next(5, 11);
                 int c = 100 + l;
                 a = Convert.ToString(k) + "0" + c;
                 int b = int.Parse(a);

@@ -81,7 +81,7 @@ namespace question
         public Part2()
         {
 
-            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1000;
+            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1001;
             Random ro = new Random();
             int j = ro.Next(1001, i);
             int mark = 1;

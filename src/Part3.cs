@@ -54,8 +54,8 @@ namespace question
         public List<string> src()
         {
             List<string> src = new List<string>();
-            // Fourteen blanks place this section's clip at index 14.
-            for (int i = 0; i < 14; i++)
+            // Fifteen blanks place this section's clip at index 15.
+            for (int i = 0; i < 15; i++)
             {
                 src.Add(" ");
             }
@@ -78,8 +78,8 @@ namespace question
         /// </summary>
         public Part3()
         {
-            // Same paper estimate as the other sections: file count divided by 24, plus 1000.
-            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1000;
+            // Same paper estimate as the other sections: file count divided by 24, plus 1001.
+            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1001;
             Random ro = new Random();
             int j = ro.Next(1001, i);
             string a;

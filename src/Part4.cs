@@ -70,9 +70,9 @@ namespace question
         public Part4()
         {
 
-            // Random paper range is Next(1001, files/24+1000), upper bound excluded; fewer than 48
-            // files leaves only paper 1001 possible.
-            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1000;
+            // Random paper range is Next(1001, files/24+1001), upper bound excluded, so the last
+            // paper can be drawn.
+            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1001;
             Random ro = new Random();
             int j = ro.Next(1001, i);
             string a;

@@ -87,9 +87,9 @@ namespace question
         {
             Random ro = new Random();
             string a;
-            // Paper count is estimated as files divided by 24, offset by 1000; with 48 files this
-            // gives 1002, so Next(1001, 1002) always picks paper 1001.
-            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1000;
+            // The upper bound is files divided by 24, offset by 1001; with 48 files this gives
+            // 1003, so Next(1001, 1003) picks paper 1001 or 1002.
+            int i = System.IO.Directory.GetFiles(q.questionpath,"*"+q.xlhtype).Length/24+1001;
             int j = ro.Next(1001, i);
             a = "";
             a += j;

@@ -118,8 +118,8 @@ namespace question.tests
             Assert.Equal(Media("10010110"), src[10]);
             Assert.Equal(new List<string> { Media("0201"), Media("10010201"), Media("10010203"), Media("10010206") }, new Part2(1).src());
             src = new Part3(1).src();
-            Assert.Equal(15, src.Count);
-            Assert.Equal(Media("10010301"), src[14]);
+            Assert.Equal(16, src.Count);
+            Assert.Equal(Media("10010301"), src[15]);
             src = new Part4(1).src();
             Assert.Equal(18, src.Count);
             Assert.Equal(Media("0401"), src[16]);
@@ -127,6 +127,65 @@ namespace question.tests
             src = new Part5(1).src();
             Assert.Equal(19, src.Count);
             Assert.Equal(Media("10010501"), src[18]);
+        }
+
+        [Fact]
+        public void RandomSectionsDrawEveryPaperAndSlot()
+        {
+            // A second paper, 1002, written from the shipped one.
+            string[] papers = Directory.GetFiles(q.questionpath, "1001*.txt");
+            foreach (string file in papers)
+            {
+                File.WriteAllText(file.Replace("/1001", "/1002"), File.ReadAllText(file).Replace("1001", "1002"));
+                new serilize().Serializenow(int.Parse("1002" + Path.GetFileName(file).Substring(4, 4)));
+            }
+            try
+            {
+                HashSet<string> seen = new HashSet<string>();
+                Action<string, int, int, int> saw = (part, id, low, high) =>
+                {
+                    Assert.InRange(id / 10000, 1001, 1002);
+                    Assert.InRange(id % 10000, low, high);
+                    seen.Add(part + id / 10000);
+                    seen.Add(part + id % 10000);
+                };
+                for (int n = 0; n < 60; n++)
+                {
+                    Part1[] part1 = { new Part1(), new Part1("") };
+                    for (int p = 0; p < 2; p++)
+                    {
+                        for (int i = 0; i < 10; i++)
+                        {
+                            saw("Part1." + p + ":", part1[p].getQuestion(i).Id, i < 4 ? 101 : 105, i < 4 ? 104 : 110);
+                        }
+                    }
+                    Part2 part2 = new Part2();
+                    for (int i = 0; i < 10; i++)
+                    {
+                        saw("Part2:", part2.getQuestion(i).Id, 201 + i, 201 + i);
+                    }
+                    saw("Part3:", int.Parse(Path.GetFileNameWithoutExtension(new Part3().MediaSrc)), 301, 301);
+                    saw("Part4:", new Part4().getQuestion(1).Id, 402, 402);
+                    saw("Part5:", int.Parse(Path.GetFileNameWithoutExtension(new Part5().MediaSrc)), 501, 501);
+                }
+                foreach (string part in new string[] { "Part1.0:", "Part1.1:", "Part2:", "Part3:", "Part4:", "Part5:" })
+                {
+                    Assert.Contains(part + 1002, seen);
+                }
+                foreach (string part in new string[] { "Part1.0:", "Part1.1:" })
+                {
+                    Assert.Contains(part + 104, seen);
+                    Assert.Contains(part + 110, seen);
+                }
+            }
+            finally
+            {
+                foreach (string file in papers)
+                {
+                    File.Delete(file.Replace("/1001", "/1002"));
+                    File.Delete(Path.ChangeExtension(file.Replace("/1001", "/1002"), q.xlhtype));
+                }
+            }
         }
 
         [Fact]
