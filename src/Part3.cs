@@ -32,8 +32,8 @@ namespace question
         {
             Question question = new Question();
             question = Deserializenow(l);
-            // Original article text uses caret-plus-space for line breaks.
-            originalArticle = question.OriginalArticle.Replace("^ ","\n");
+            // Original article text uses a literal backslash-n pair for line breaks.
+            originalArticle = question.OriginalArticle.Replace("\\n","\n");
             questioncontent = question.QuestionContent.Replace("\\n", "\n");
             Mediasrc = question.MediaSrc;
         }

@@ -47,8 +47,8 @@ namespace question
             question = Deserializenow(l);
             QuestionContent = question.QuestionContent;
             originalArticle = question.OriginalArticle;
-            // Answer text marks line breaks with a caret followed by a space.
-            RightAnswer = question.RightAnswer.Replace("^ ","\n");
+            // Answer text marks line breaks with a literal backslash-n pair, as the content does.
+            RightAnswer = question.RightAnswer.Replace("\\n","\n");
             mediasrc = question.MediaSrc;
         }
         string ShowAnswer(int l)

@@ -83,7 +83,7 @@ namespace question.tests
         {
             Part3 part = new Part3(1);
             Assert.Equal(q.questionpath + "10010301" + q.tptype, part.QuestionContent);
-            Assert.Equal("Hello, my name is Tom. I am twelve years old. I am in Class Three.", part.OriginalArticle);
+            Assert.Equal("Hello, my name is Tom. I am twelve years old.\nI am in Class Three.", part.OriginalArticle);
             Assert.Equal(Media("10010301"), part.MediaSrc);
             Assert.Equal(Media("10010301"), new Part3().MediaSrc);
         }
@@ -103,7 +103,7 @@ namespace question.tests
         {
             Part5 part = new Part5(1);
             Assert.Equal("Answer the question:\nWhat do you usually do at weekends?", part.QuestionContent1);
-            Assert.Equal("I usually help my parents and read books. Sometimes I play football.", part.RightAnswer1);
+            Assert.Equal("I usually help my parents and read books.\nSometimes I play football.", part.RightAnswer1);
             Assert.Equal("At weekends many students do their homework and play sports.", part.OriginalArticle);
             Assert.Equal(Media("10010501"), part.MediaSrc);
             Assert.Equal(Media("10010501"), new Part5().MediaSrc);
