@@ -6,10 +6,10 @@ namespace question
 {
     public class Part5
     {
-        private string QuestionContent;
+        private string questionContent;
         private string originalArticle;
         private string mediasrc;
-        private string RightAnswer;
+        private string rightAnswer;
         path q = new path();
         public string QuestionContent1
         {
@@ -17,11 +17,11 @@ namespace question
             {
                 // Stored text keeps line breaks as a literal backslash-n pair, turned into real
                 // newlines on read.
-                return QuestionContent.Replace("\\n", "\n");
+                return questionContent.Replace("\\n", "\n");
             }
             set
             {
-                QuestionContent = value;
+                questionContent = value;
             }
         }
         public string OriginalArticle
@@ -31,8 +31,8 @@ namespace question
         }
         public string RightAnswer1
         {
-            get { return RightAnswer; }
-            set { RightAnswer = value; }
+            get { return rightAnswer; }
+            set { rightAnswer = value; }
         }
         public string MediaSrc
         {
@@ -45,10 +45,10 @@ namespace question
         {
             Question question = new Question();
             question = Deserializenow(l);
-            QuestionContent = question.QuestionContent;
+            questionContent = question.QuestionContent;
             originalArticle = question.OriginalArticle;
             // Answer text marks line breaks with a literal backslash-n pair, as the content does.
-            RightAnswer = question.RightAnswer.Replace("\\n","\n");
+            rightAnswer = question.RightAnswer.Replace("\\n","\n");
             mediasrc = question.MediaSrc;
         }
         string ShowAnswer(int l)
