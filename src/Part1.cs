@@ -12,17 +12,15 @@ namespace question
 
         public void LoadQuestion(int l)
         {
-            Question question = new Question();
-            question = Deserializenow(l);
+            Question question = Deserializenow(l);
             add(question);
         }
         public Question Deserializenow(int Id)
         {
-            Question question = new Question();
             FileStream fs = new FileStream(q.questionpath + Convert.ToString(Id)+q.xlhtype, FileMode.Open, FileAccess.Read, FileShare.Read);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter xs = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             xs.Binder = new QuestionBinder();
-            question = xs.Deserialize(fs) as Question;
+            Question question = xs.Deserialize(fs) as Question;
             // Questions numbered 01-04 are picture questions: their answer choices become image
             // paths.
             if (question.Id % 100 < 5)

@@ -11,17 +11,15 @@ namespace question
         private int i = 0;
         public void LoadQuestion(int l)
         {
-            Question question = new Question();
-            question = Deserializenow(l);
+            Question question = Deserializenow(l);
             add(question);
         }
         public Question Deserializenow(int Id)
         {
-            Question question = new Question();
             FileStream fs = new FileStream(q.questionpath + Convert.ToString(Id) + q.xlhtype, FileMode.Open, FileAccess.Read, FileShare.Read);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter xs = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             xs.Binder = new QuestionBinder();
-            question = xs.Deserialize(fs) as Question;
+            Question question = xs.Deserialize(fs) as Question;
             // Only ids ending in 3 (e.g. ...0203, ...0213) have content swapped for a picture
             // path.
             if ((Id-3)%10==0)

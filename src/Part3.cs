@@ -30,8 +30,7 @@ namespace question
         }
         public void LoadQuestion(int l)
         {
-            Question question = new Question();
-            question = Deserializenow(l);
+            Question question = Deserializenow(l);
             // Original article text uses a literal backslash-n pair for line breaks.
             originalArticle = question.OriginalArticle.Replace("\\n","\n");
             questioncontent = question.QuestionContent.Replace("\\n", "\n");
@@ -39,11 +38,10 @@ namespace question
         }
         private Question Deserializenow(int Id)
         {
-            Question question = new Question();
             FileStream fs = new FileStream(q.questionpath + Convert.ToString(Id) + q.xlhtype, FileMode.Open, FileAccess.Read, FileShare.Read);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter xs = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             xs.Binder = new QuestionBinder();
-            question = xs.Deserialize(fs) as Question;
+            Question question = xs.Deserialize(fs) as Question;
             // The content field is replaced by a picture path built from the question id,
             // discarding the stored text.
             question.QuestionContent = q.questionpath + Id + q.tptype;

@@ -33,8 +33,7 @@ namespace question
         }
         public void LoadQuestion(int l)
         {
-            Question question = new Question();
-            question = Deserializenow(l);
+            Question question = Deserializenow(l);
             // Each load overwrites this field, so after both loads it holds the second question's
             // content.
             questionContent = question.QuestionContent;
@@ -42,11 +41,10 @@ namespace question
         }
         private Question Deserializenow(int Id)
         {
-            Question question = new Question();
             FileStream fs = new FileStream(q.questionpath + Convert.ToString(Id)+q.xlhtype, FileMode.Open, FileAccess.Read, FileShare.Read);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter xs = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             xs.Binder = new QuestionBinder();
-            question = xs.Deserialize(fs) as Question;
+            Question question = xs.Deserialize(fs) as Question;
             question.MediaSrc = q.medpath + question.MediaSrc + q.recordtype;
             fs.Close();
             return question;

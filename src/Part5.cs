@@ -43,8 +43,7 @@ namespace question
         }
         public void LoadQuestion(int l)
         {
-            Question question = new Question();
-            question = Deserializenow(l);
+            Question question = Deserializenow(l);
             questionContent = question.QuestionContent;
             originalArticle = question.OriginalArticle;
             // Answer text marks line breaks with a literal backslash-n pair, as the content does.
@@ -57,12 +56,11 @@ namespace question
         }
         public Question Deserializenow(int Id)
         {
-            Question question = new Question();
             path p = new path();
             FileStream fs = new FileStream(p.questionpath + Convert.ToString(Id)+p.xlhtype, FileMode.Open, FileAccess.Read, FileShare.Read);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter xs = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             xs.Binder = new QuestionBinder();
-            question = xs.Deserialize(fs) as Question;
+            Question question = xs.Deserialize(fs) as Question;
             // The stored media value is a bare name; folder and extension are added here, so
             // callers get a full path.
             question.MediaSrc = p.medpath + question.MediaSrc + p.recordtype;
