@@ -16,7 +16,7 @@ namespace question
             Question question = new Question();
             // The text file is read as GB2312 and only its first line is used.
             StreamReader sr = new StreamReader(p.questionpath + Convert.ToString(Id) + ".txt", Encoding.GetEncoding("GB2312"));
-            string Text = sr.ReadLine().ToString();
+            string Text = sr.ReadLine();
             sr.Close();
             // Needs at least eight caret-separated fields, else an index exception is thrown; the
             // first must parse as an integer.
