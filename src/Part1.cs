@@ -10,9 +10,9 @@ namespace question
         private Question[] questionList = new Question[ 10 ];
         private int i = 0;
 
-        public void LoadQuestion(int l)
+        public void LoadQuestion(int id)
         {
-            Question question = Deserializenow(l);
+            Question question = Deserializenow(id);
             add(question);
         }
         public Question Deserializenow(int Id)

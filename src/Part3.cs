@@ -28,9 +28,9 @@ namespace question
             get { return questioncontent; }
             set { questioncontent = value; }
         }
-        public void LoadQuestion(int l)
+        public void LoadQuestion(int id)
         {
-            Question question = Deserializenow(l);
+            Question question = Deserializenow(id);
             // Original article text uses a literal backslash-n pair for line breaks.
             originalArticle = question.OriginalArticle.Replace("\\n","\n");
             questioncontent = question.QuestionContent.Replace("\\n", "\n");

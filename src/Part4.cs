@@ -31,9 +31,9 @@ namespace question
             this.i++;
             return true;
         }
-        public void LoadQuestion(int l)
+        public void LoadQuestion(int id)
         {
-            Question question = Deserializenow(l);
+            Question question = Deserializenow(id);
             // Each load overwrites this field, so after both loads it holds the second question's
             // content.
             questionContent = question.QuestionContent;

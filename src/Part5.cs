@@ -41,9 +41,9 @@ namespace question
             set
             { mediasrc = value; }
         }
-        public void LoadQuestion(int l)
+        public void LoadQuestion(int id)
         {
-            Question question = Deserializenow(l);
+            Question question = Deserializenow(id);
             questionContent = question.QuestionContent;
             originalArticle = question.OriginalArticle;
             // Answer text marks line breaks with a literal backslash-n pair, as the content does.
